@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Button handlers that only log their own name to the console.
+/// </summary>
+public class Behavior_Script : MonoBehaviour {
+	public Behavior_Script () {
+	}
+
+	public void Behavior_daiji () {	
+		print ("Behavior_daiji");
+	}
+
+	public void Behavior_zhidingdian () {	
+		print ("Behavior_zhidingdian");
+	}
+}
