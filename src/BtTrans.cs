@@ -140,7 +140,7 @@ public class BtTrans : MonoBehaviour
     {
         MemoryStream stream = new MemoryStream();
 
-        stream.writeUint8((byte)COMMAND_NOTICE_TYPE.CM_GET_ROBOT_BASE_DATA_REQUEST);
+        stream.writeUint8((byte)COMMAND_BASE_TYPE.CM_GET_ROBOT_BASE_DATA_REQUEST);
         // The payload is the command byte plus four zero bytes, so the length byte is 5.
         stream.writeUint32((uint)0);
         //计算校验值， 校验值就是系统指令+系统参数中的所有byte相加后得到的和
@@ -153,7 +153,7 @@ public class BtTrans : MonoBehaviour
     {
         MemoryStream stream = new MemoryStream();
 
-        stream.writeUint8((byte)COMMAND_NOTICE_TYPE.CM_SET_ROBOT_POSITON_MOVE_REQUEST);
+        stream.writeUint8((byte)COMMAND_BASE_TYPE.CM_SET_ROBOT_POSITON_MOVE_REQUEST);
         stream.writeUint8(dir);
         // The payload is 4 bytes: command, direction and a 16-bit speed.
         stream.writeUint16(usSpeed);
@@ -167,7 +167,7 @@ public class BtTrans : MonoBehaviour
     {
         MemoryStream stream = new MemoryStream();
 
-        stream.writeUint8((byte)COMMAND_NOTICE_TYPE.CM_SET_ROBOT_POSITON_REQUEST);
+        stream.writeUint8((byte)COMMAND_BASE_TYPE.CM_SET_ROBOT_POSITON_REQUEST);
         stream.writeInt32(x);
         stream.writeInt32(y);
         // The payload is 11 bytes: command, two 32-bit coordinates and a 16-bit speed.
@@ -225,7 +225,7 @@ public class BtTrans : MonoBehaviour
                 }
                 break;
 
-            case COMMAND_NOTICE_TYPE.CM_GET_ROBOT_BASE_DATA_RESPONSE:
+            case (COMMAND_NOTICE_TYPE)COMMAND_BASE_TYPE.CM_GET_ROBOT_BASE_DATA_RESPONSE:
                 // Zero makes the next poll report success and stop repeating.
                 m_iCountGetBaseData = 0;
                 break;
