@@ -8,18 +8,21 @@ using System.Text;
 
 public static class AndroidClass
 {
+    static AndroidJavaObject s_activity;
 
     static AndroidClass()
     {
-
+        s_activity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
     }
 
     public static void SendBtBytes(byte[] data)
     {
+        s_activity.Call("SendBtBytes", data);
     }
 
     public static void ShowNoticeMsg(string str)
     {
+        s_activity.Call("ShowNoticeMsg", str);
     }
 }
 

@@ -106,11 +106,11 @@ public static class SpotsManager
 			FunctionSpot fs=s_listSpots[i];
 			jsonWriter.WriteObjectStart();
 			jsonWriter.WritePropertyName("fx");
-			jsonWriter.Write(fs.fx);
+			jsonWriter.Write((double)fs.fx);
 			jsonWriter.WritePropertyName("fy");
-			jsonWriter.Write(fs.fy);
+			jsonWriter.Write((double)fs.fy);
 			jsonWriter.WritePropertyName("fz");
-			jsonWriter.Write(fs.fz);
+			jsonWriter.Write((double)fs.fz);
 			jsonWriter.WritePropertyName("spotType");
 			jsonWriter.Write(fs.spotType);
 			jsonWriter.WritePropertyName("spotName");

@@ -541,7 +541,7 @@ public class RenWuBianJiScript : MonoBehaviour {
 	}
 	 public  void Onclick_fanhuizhi4()
 	 {
-		int i = 7;
+		int i = 4;
 		Onclick_xingweiguanli(i);
 	 }
 	
