@@ -92,11 +92,12 @@ namespace UnityEngine
         {
             get
             {
-                float sinX = Math.Clamp(2 * (w * x - y * z), -1f, 1f);
-                float ex = MathF.Asin(sinX), ey, ez;
-                if (MathF.Abs(sinX) < 0.9999f)
+                float sinX = 2 * (w * x - y * z), sinYcosX = 2 * (x * z + w * y), cosYcosX = 1 - 2 * (x * x + y * y);
+                float cosX = MathF.Sqrt(sinYcosX * sinYcosX + cosYcosX * cosYcosX);
+                float ex = MathF.Atan2(sinX, cosX), ey, ez;
+                if (cosX > 1e-4f)
                 {
-                    ey = MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+                    ey = MathF.Atan2(sinYcosX, cosYcosX);
                     ez = MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
                 }
                 else
