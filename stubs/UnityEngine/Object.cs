@@ -308,7 +308,7 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            PlayerLoop.invokes.Add(new PlayerLoop.Invoke { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
+            PlayerLoop.invokes.Add(new PlayerLoop.Invoke { owner = this, method = methodName, next = Time.clock + time, rate = repeatRate });
         }
 
         public void CancelInvoke(string methodName)

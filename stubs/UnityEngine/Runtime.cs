@@ -43,7 +43,8 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public string method;
-            public float next, rate;
+            public double next;
+            public float rate;
             public bool cancelled;
         }
 
@@ -68,7 +69,7 @@ namespace UnityEngine
 
             foreach (Invoke i in invokes.ToArray())
             {
-                if (i.cancelled || Time.time + 1e-4f < i.next) continue;
+                if (i.cancelled || Time.clock + 1e-6 < i.next) continue;
                 i.next += i.rate;
                 if (Live(i.owner)) Messages.Send(i.owner, i.method, null, false);
             }
@@ -81,7 +82,7 @@ namespace UnityEngine
                 if (Live(mb) && mb.enabled) Messages.Send(mb, "LateUpdate", null, false);
 
             Physics.Step(Time.deltaTime);
-            Time.time += Time.deltaTime;
+            Time.clock += Time.deltaTime;
             frameCount++;
             Input.EndFrame();
         }
@@ -103,11 +104,11 @@ namespace UnityEngine
         readonly IEnumerator routine;
         internal bool done;
         int resumeFrame;
-        float resumeTime;
+        double resumeTime;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
 
-        internal bool Due() { return PlayerLoop.frameCount >= resumeFrame && Time.time + 1e-4f >= resumeTime; }
+        internal bool Due() { return PlayerLoop.frameCount >= resumeFrame && Time.clock + 1e-6 >= resumeTime; }
 
         internal void Advance()
         {
@@ -115,14 +116,15 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e); done = true; }
             if (done) return;
             resumeFrame = PlayerLoop.frameCount + 1;
-            resumeTime = routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
+            resumeTime = routine.Current is WaitForSeconds w ? Time.clock + w.seconds : 0;
         }
     }
 
     public static class Time
     {
         public static float deltaTime { get { return 0.02f; } }
-        public static float time { get; internal set; }
+        public static float time { get { return (float)clock; } }
+        internal static double clock;
     }
 
     public static class Screen
