@@ -6,11 +6,6 @@ using Xunit;
 /// <summary>Scene editing, the wall cameras and the bump box of the control screen.</summary>
 public class SceneTests : ScreenTest
 {
-    static void Shown(bool shown, params string[] names)
-    {
-        foreach (string name in names) Assert.True(Active(name) == shown, name + (shown ? " hidden" : " shown"));
-    }
-
     [Fact]
     public void ScenePanelsBrowseUpdateCancelAndDelete()
     {

@@ -52,6 +52,11 @@ public abstract class ScreenTest : IDisposable
 
     protected static bool Active(string spec) { return Obj(spec).activeInHierarchy; }
 
+    protected static void Shown(bool shown, params string[] names)
+    {
+        foreach (string name in names) Assert.True(Active(name) == shown, name + (shown ? " hidden" : " shown"));
+    }
+
     protected static T Get<T>(string spec) where T : Component { return Obj(spec).GetComponent<T>(); }
 
     protected static Vector3 Local(string spec) { return Obj(spec).transform.localPosition; }

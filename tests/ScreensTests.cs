@@ -8,11 +8,6 @@ public class ScreensTests : ScreenTest
 
     static void Settings(string handler) { Run("click SheZhiRoot SheZhiScript." + handler); }
 
-    static void Shown(bool shown, params string[] names)
-    {
-        foreach (string name in names) Assert.True(Active(name) == shown, name + (shown ? " hidden" : " shown"));
-    }
-
     [Fact]
     public void SettingsAndTaskEditorKeepTheRobotsPlaceAndComeBack()
     {
