@@ -11,8 +11,6 @@ namespace UnityEngine
         public float x, y;
 
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-
-        public override string ToString() { return "(" + Vector3.F(x) + ", " + Vector3.F(y) + ")"; }
     }
 
     public struct Vector3
@@ -32,7 +30,6 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return From(a.Num + b.Num); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return From(a.Num - b.Num); }
-        public static Vector3 operator -(Vector3 a) { return From(-a.Num); }
         public static Vector3 operator *(Vector3 a, float d) { return From(a.Num * d); }
         public static Vector3 operator *(float d, Vector3 a) { return From(a.Num * d); }
         public static Vector3 operator /(Vector3 a, float d) { return From(a.Num / d); }

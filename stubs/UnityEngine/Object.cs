@@ -104,8 +104,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public bool activeSelf { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;

@@ -12,8 +12,6 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
 
-        public static string loadedLevelName { get; private set; }
-
         /// <summary>The host registers the builder of each screen under its name.</summary>
         public static void AddLevel(string name, Action build) { levels[name] = build; }
 
@@ -31,7 +29,6 @@ namespace UnityEngine
             GameObject.loading = true;
             try { build(); }
             finally { GameObject.loading = false; }
-            loadedLevelName = name;
             GameObject.AwakeAll();
         }
     }
