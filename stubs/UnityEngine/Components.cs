@@ -2,6 +2,7 @@
 // plain physics step (no renderer; boxes for colliders; a body pushed by its forces and drag).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -38,13 +39,7 @@ namespace UnityEngine
         /// <summary>The active camera tagged MainCamera.</summary>
         public static Camera main
         {
-            get
-            {
-                foreach (GameObject go in GameObject.all)
-                    if (go.tag == "MainCamera" && go.activeInHierarchy && go.GetComponent<Camera>() != null)
-                        return go.GetComponent<Camera>();
-                return null;
-            }
+            get { return FindObjectsOfType(typeof(Camera)).Cast<Camera>().FirstOrDefault(c => c.tag == "MainCamera"); }
         }
 
         // A plain orthographic mapping about the camera's position: orthographicSize world units
@@ -161,21 +156,12 @@ namespace UnityEngine
             return hitInfo.collider != null;
         }
 
-        static List<Collider> ActiveColliders()
-        {
-            List<Collider> found = new List<Collider>();
-            foreach (GameObject go in GameObject.all)
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (c is Collider col) found.Add(col);
-            return found;
-        }
+        static List<Collider> ActiveColliders() { return Object.FindObjectsOfType(typeof(Collider)).Cast<Collider>().ToList(); }
 
         /// <summary>Moves the bodies, then sends the trigger and collision messages of the frame.</summary>
         internal static void Step(float dt)
         {
-            foreach (GameObject go in GameObject.all.ToArray())
-                if (go.activeInHierarchy && go.rigidbody != null) go.rigidbody.Step(dt);
+            foreach (Rigidbody body in Object.FindObjectsOfType(typeof(Rigidbody))) body.Step(dt);
 
             List<Collider> colliders = ActiveColliders();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -53,11 +54,8 @@ namespace UnityEngine
 
         public static void Step()
         {
-            List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-            foreach (GameObject go in GameObject.all.ToArray())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (c is MonoBehaviour mb && mb.awoken && mb.enabled) scripts.Add(mb);
+            List<MonoBehaviour> scripts = Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>()
+                .Where(mb => mb.awoken && mb.enabled).ToList();
 
             foreach (MonoBehaviour mb in scripts)
                 if (!mb.started && Live(mb)) { mb.started = true; Messages.Send(mb, "Start", null, false); }
