@@ -154,17 +154,21 @@ public static class Commands
 
     static string V(Vector3 v) { return "(" + F(v.x) + ", " + F(v.y) + ", " + F(v.z) + ")"; }
 
-    /// <summary>One line: active state, positions, rotation and what the object shows.</summary>
+    /// <summary>One line: active state, positions, rotation, scale and what the object shows.</summary>
     public static string Show(GameObject go)
     {
         string s = go.name + ": active=" + go.activeInHierarchy + " local=" + V(go.transform.localPosition)
-            + " world=" + V(go.transform.position) + " rotation=" + V(go.transform.rotation.eulerAngles);
+            + " world=" + V(go.transform.position) + " rotation=" + V(go.transform.rotation.eulerAngles)
+            + " scale=" + V(go.transform.localScale);
         UILabel label = go.GetComponent<UILabel>();
         if (label != null) s += " text=\"" + label.text + "\"";
         UISprite sprite = go.GetComponent<UISprite>();
         if (sprite != null) s += " fill=" + F(sprite.fillAmount);
         Camera camera = go.GetComponent<Camera>();
-        if (camera != null) s += " fov=" + F(camera.fieldOfView);
+        if (camera != null) s += " fov=" + F(camera.fieldOfView) + " rect=(" + F(camera.rect.x) + ", " + F(camera.rect.y)
+            + ", " + F(camera.rect.width) + ", " + F(camera.rect.height) + ") size=" + F(camera.orthographicSize);
+        UIButton button = go.GetComponent<UIButton>();
+        if (button != null) s += " enabled=" + button.isEnabled;
         Rigidbody body = go.GetComponent<Rigidbody>();
         if (body != null) s += " drag=" + F(body.drag) + " velocity=" + V(body.velocity);
         Animator animator = go.GetComponent<Animator>();
