@@ -30,6 +30,7 @@ public class Triger : MonoBehaviour {
 			Debug.Log("robotCollider");
 			other.GetComponent<AIPath>().enabled = false;
 			MainButtonScript.AIpath = false;
+			time = 0;
 		}
 		
 	}

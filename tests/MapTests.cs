@@ -136,6 +136,9 @@ public class MapTests : ScreenTest
         Run("key S 60");
         Assert.False(Get<AIPath>("robot").enabled);
         Assert.False(MainButtonScript.AIpath);
+        MainButton("OnClickFunctionSpot", Cell);
+        Run("frames 490");
+        Assert.True(Get<AIPath>("robot").enabled);
     }
 
     [Fact]
