@@ -86,7 +86,7 @@ public class dragScript : UIDragDropItem {
 		}
 		else
 		{
-			transform.localPosition = Vector3.Lerp(transform.position,Vector3.zero,0.5f);
+			transform.localPosition = Vector3.Lerp(transform.localPosition,Vector3.zero,0.5f);
 		}
 		
 	}

@@ -58,6 +58,8 @@ public class MapTests : ScreenTest
         Assert.Null(SpotAt(0, -80));
         Assert.Equal(2, SpotAt(40, -80).spotType);
         Assert.True(Active("bordercs(Clone)@40,-80/MapSpot(Clone)"));
+        Run("drag bordercs(Clone)@40,-80/MapSpot(Clone) MapSprite");
+        Near(Vector3.zero, Local("bordercs(Clone)@40,-80/MapSpot(Clone)"));
 
         MainButton("OnclickCurrent", "bordercs(Clone)@40,-80/MapSpot(Clone)");
         MainButton("OnclickEditorPoint");
