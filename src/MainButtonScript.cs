@@ -627,6 +627,7 @@ public class MainButtonScript : MonoBehaviour
 	}
 	public void Onclick_BrakeButton()
 	{
+		if(m_objRobot.rigidbody != null)
 		m_objRobot.rigidbody.drag = 3;
 	}
 	/// <summary>
@@ -1104,8 +1105,8 @@ public class MainButtonScript : MonoBehaviour
 		NGUITools.SetActive (c_MapTexturePlane,false);					//不创建从地图贴图
 		NGUITools.SetActive(c_Zhuchangjing,false);						//消失主场景
 		NGUITools.SetActive(c_robothuanying,false);						//消失激活机器人按钮（yinxiao）
-		// After this, robot.rigidbody is gone. The physics branches in Update, and the brake, then
-		// depend on ChangJingBianJiScript.GangtiQuxiao keeping them off.
+		// After this, robot.rigidbody is gone. The physics branches in Update then depend on
+		// ChangJingBianJiScript.GangtiQuxiao keeping them off; the brake does nothing.
 		Destroy(m_objRobot.rigidbody);
 	}
 	/// <summary>
