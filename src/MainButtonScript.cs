@@ -226,8 +226,9 @@ public class MainButtonScript : MonoBehaviour
 				NGUITools.SetActive(c_chongmingming,false);
 			}
 		}
-		// Stays 0 when no direction is held. Sending 0 after a release tells the robot to stop.
-		byte actionCode = 0;
+		// Stays NO_DIRECTION when no direction is held. Sending it after a release tells the robot
+		// to stop.
+		byte actionCode = (byte)MOVE_DIRECTION.NO_DIRECTION;
 		//机器的Update
         if (m_bUpButtonPress || Input.GetKey(KeyCode.W)&&c_yidong)                  //音响前进按钮  
         {
@@ -262,17 +263,16 @@ public class MainButtonScript : MonoBehaviour
 				}
 			}
 
-			// Move codes: 1 forward, 2 back, 3 left, 4 right, 5 and 6 forward with left or right,
-			// 7 and 8 back with left or right, 9 and 10 rotate. Diagonals win because left and
-			// right only set 3 or 4 when neither up nor down is held.
-			actionCode = 1;
+			// Diagonals win because left and right only set LEFT_DIR or RIGHT_DIR when neither up
+			// nor down is held.
+			actionCode = (byte)MOVE_DIRECTION.UP_DIR;
 			if (m_bLeftButtonPress) 
 			{
-				actionCode = 5;
+				actionCode = (byte)MOVE_DIRECTION.UP_AND_LEFT_DIR;
 			}
 			else if (m_bRightButtonPress) 
 			{
-				actionCode = 6;
+				actionCode = (byte)MOVE_DIRECTION.UP_AND_RIGHT_DIR;
 				
 			}
 		}
@@ -302,14 +302,14 @@ public class MainButtonScript : MonoBehaviour
 					}
 				}
 			}
-			actionCode = 2;
+			actionCode = (byte)MOVE_DIRECTION.DOWN_DIR;
 			if (m_bLeftButtonPress) 
 			{
-				actionCode = 7;
+				actionCode = (byte)MOVE_DIRECTION.DOWN_AND_LEFT_DIR;
 			}
 			else if (m_bRightButtonPress) 
 			{
-				actionCode = 8;
+				actionCode = (byte)MOVE_DIRECTION.DOWN_AND_RIGHT_DIR;
 			}
 		}
 		if (m_bLeftButtonPress || Input.GetKey(KeyCode.A)&&c_yidong)
@@ -342,7 +342,7 @@ public class MainButtonScript : MonoBehaviour
 			}
 			if (m_bUpButtonPress == false && m_bDownButtonPress == false)
 			{
-				actionCode = 3;
+				actionCode = (byte)MOVE_DIRECTION.LEFT_DIR;
 			}
 		}
 		if (m_bRightButtonPress || Input.GetKey(KeyCode.D)&&c_yidong)
@@ -374,7 +374,7 @@ public class MainButtonScript : MonoBehaviour
 			}
 			if (m_bUpButtonPress == false && m_bDownButtonPress == false)
 			{
-				actionCode = 4;
+				actionCode = (byte)MOVE_DIRECTION.RIGHT_DIR;
 			}
 		}
 
@@ -383,7 +383,7 @@ public class MainButtonScript : MonoBehaviour
 		{
 			if (m_bConnectRobot) 
 			{
-				actionCode = 9;
+				actionCode = (byte)MOVE_DIRECTION.LEFT_ROTATION;
 			}
 			else
 			{
@@ -400,7 +400,7 @@ public class MainButtonScript : MonoBehaviour
 			if (m_bConnectRobot) 
 			{
 				Debug.Log("m_bRightRotationPress");
-				actionCode = 10;
+				actionCode = (byte)MOVE_DIRECTION.RIGHT_ROTATION;
 			}
 			else
 			{
@@ -764,7 +764,7 @@ public class MainButtonScript : MonoBehaviour
 		else
 		{
 			//音箱指令
-			m_btTrans.SEND_BT_CM_SET_ROBOT_POSITON_MOVE_REQUEST(9, 20);							//用来控制音箱的每个方向运动的函数
+			m_btTrans.SEND_BT_CM_SET_ROBOT_POSITON_MOVE_REQUEST((byte)MOVE_DIRECTION.LEFT_ROTATION, 20);							//用来控制音箱的每个方向运动的函数
 		}
 		
 	}
@@ -792,7 +792,7 @@ public class MainButtonScript : MonoBehaviour
 		else 
 		{
 			//音箱指令
-			m_btTrans.SEND_BT_CM_SET_ROBOT_POSITON_MOVE_REQUEST(10, 20);
+			m_btTrans.SEND_BT_CM_SET_ROBOT_POSITON_MOVE_REQUEST((byte)MOVE_DIRECTION.RIGHT_ROTATION, 20);
 		}
 		
 	}
