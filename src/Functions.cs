@@ -54,9 +54,8 @@ public static class SpotsManager
 		for(int i=0;i<s_listSpots.Count;i++)
 		{
 			FunctionSpot fs=s_listSpots[i];
-			// Type 1 marks the start spot; if several exist the earliest added is returned, and
-			// null if none.
-			if(fs.spotType==1)
+			// If several start spots exist the earliest added is returned, and null if none.
+			if(fs.spotType==(byte)SPOT_TYPE.SPOT_TYPE_START_POINT)
 			{
 				return fs;
 			}

@@ -918,9 +918,7 @@ public class MainButtonScript : MonoBehaviour
 				{
 					if (i==1 && j==1)									// 出生点为（1，1）处
                     {
-                    // Type 1 marks the start spot; 2 a map point, 3 a member point, 4 a special
-                    // point.
-                    SpotsManager.AddSpot (new FunctionSpot{fx=go.transform.localPosition.x,fy=go.transform.localPosition.y,fz=go.transform.localPosition.z,spotName="出生点",spotType=1});
+                    SpotsManager.AddSpot (new FunctionSpot{fx=go.transform.localPosition.x,fy=go.transform.localPosition.y,fz=go.transform.localPosition.z,spotName="出生点",spotType=(byte)SPOT_TYPE.SPOT_TYPE_START_POINT});
 
 					}
 				}
@@ -931,14 +929,14 @@ public class MainButtonScript : MonoBehaviour
 
 					switch(t.spotType)									// 转换点的类型
 					{
-						case 1: 											//出击点的类型
-						// The single start marker is moved rather than cloned. If several type 1
+						case (byte)SPOT_TYPE.SPOT_TYPE_START_POINT: 			//出击点的类型
+						// The single start marker is moved rather than cloned. If several start
 						// spots exist, it ends under the last one found.
 						c_StartPointSpot.transform.parent=go.transform;		//预设list.transform.parent=go.transform
 						c_StartPointSpot.transform.localPosition=Vector3.zero;
 						c_StartPointSpot.transform.localScale = new Vector3 (1, 1, 1);	
 						break;
-						case 2:												//地图定位点
+						case (byte)SPOT_TYPE.SPOT_TYPE_MAP_FUNCTION:			//地图定位点
 						// The world position passed here is replaced at once by the zero local
 						// position under the cell.
 						spotObj=(GameObject)Instantiate(c_MapSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
@@ -946,13 +944,13 @@ public class MainButtonScript : MonoBehaviour
 						spotObj.transform.localPosition=Vector3.zero; 		//预设list.transform.localPosition-----控制方向
 						spotObj.transform.localScale = new Vector3 (1, 1, 1);
 						break;
-						case 3:												//成员点						
+						case (byte)SPOT_TYPE.SPOT_TYPE_MEMBER:				//成员点						
 						spotObj=(GameObject)Instantiate(c_MemberSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
 						spotObj.transform.parent=go.transform;
 						spotObj.transform.localPosition=Vector3.zero;
 						spotObj.transform.localScale = new Vector3 (1, 1, 1);
 						break;
-						case 4:												//特殊点
+						case (byte)SPOT_TYPE.SPOT_TYPE_SPECIAL_FUNCTION:	//特殊点
 						spotObj=(GameObject)Instantiate(c_SpecailSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
 						spotObj.transform.parent=go.transform;
 						spotObj.transform.localPosition=Vector3.zero;
