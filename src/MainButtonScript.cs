@@ -912,7 +912,7 @@ public class MainButtonScript : MonoBehaviour
                 go = (GameObject)Instantiate(c_bordercs);				//实例化BlackBackGround 后想上传父类				
 				go.transform.parent = c_Plane.transform;
 				go.transform.localPosition = new Vector3 (-100 + i * 20, -20-j*20, 0f);
-				go.transform.localScale = new Vector3 (1, 1, 1);
+				go.transform.localScale = Vector3.one;
 
 				if(!hasStart)											// hasstart 是否有出生点 前面定义为{（SpotsManager.FindStartSpot () != null）}
 				{
@@ -934,7 +934,7 @@ public class MainButtonScript : MonoBehaviour
 						// spots exist, it ends under the last one found.
 						c_StartPointSpot.transform.parent=go.transform;		//预设list.transform.parent=go.transform
 						c_StartPointSpot.transform.localPosition=Vector3.zero;
-						c_StartPointSpot.transform.localScale = new Vector3 (1, 1, 1);	
+						c_StartPointSpot.transform.localScale = Vector3.one;	
 						break;
 						case (byte)SPOT_TYPE.SPOT_TYPE_MAP_FUNCTION:			//地图定位点
 						// The world position passed here is replaced at once by the zero local
@@ -942,19 +942,19 @@ public class MainButtonScript : MonoBehaviour
 						spotObj=(GameObject)Instantiate(c_MapSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
 						spotObj.transform.parent=go.transform;				//预设list.transform.parent=go.transform
 						spotObj.transform.localPosition=Vector3.zero; 		//预设list.transform.localPosition-----控制方向
-						spotObj.transform.localScale = new Vector3 (1, 1, 1);
+						spotObj.transform.localScale = Vector3.one;
 						break;
 						case (byte)SPOT_TYPE.SPOT_TYPE_MEMBER:				//成员点						
 						spotObj=(GameObject)Instantiate(c_MemberSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
 						spotObj.transform.parent=go.transform;
 						spotObj.transform.localPosition=Vector3.zero;
-						spotObj.transform.localScale = new Vector3 (1, 1, 1);
+						spotObj.transform.localScale = Vector3.one;
 						break;
 						case (byte)SPOT_TYPE.SPOT_TYPE_SPECIAL_FUNCTION:	//特殊点
 						spotObj=(GameObject)Instantiate(c_SpecailSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
 						spotObj.transform.parent=go.transform;
 						spotObj.transform.localPosition=Vector3.zero;
-						spotObj.transform.localScale = new Vector3 (1, 1, 1);
+						spotObj.transform.localScale = Vector3.one;
 						break;
 					}						
 				}
