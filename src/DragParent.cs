@@ -17,7 +17,7 @@ public class DragParent : MonoBehaviour {
 		// is added that frame.
 		if(border.transform.childCount==0)
 		  {
-				GameObject jiesao=NGUITools.AddChild(border,ChildObjet);
+				NGUITools.AddChild(border,ChildObjet);
 		  }
 	}
 }

@@ -8,7 +8,6 @@ public class Hashscripts : MonoBehaviour
     //传入Hashtable可以使指定的GameObject激活，其他的隐藏
     public void ChangeGOs(Hashtable hash)
     {
-        IDictionaryEnumerator myEnumerator = hash.GetEnumerator();
         for (int i = 0; i < GOs.Length; i++)
         {            
             // Only the values are used as indexes and the keys are ignored. A value must be a

@@ -665,8 +665,7 @@ public class MainButtonScript : MonoBehaviour
 	public void OnclickCurrent()												//点击地图出击点变状态
 	{
 		c_objSpot = UICamera.currentTouch.current;								//获取当前点击的碰撞器
-		Transform parent = c_objSpot.transform.parent;
-		// c_Plane keeps the point as its child; the saved parent is not restored here.
+		// c_Plane keeps the point as its child; its old parent is not restored here.
 		c_objSpot.transform.parent = c_Plane.transform;
 	}
 

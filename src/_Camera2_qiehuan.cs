@@ -16,7 +16,6 @@ public class _Camera2_qiehuan : MonoBehaviour {
 			// Counts only while the shared static flag is set. After 5 s it resets, clears the
 			// flag and switches back to camera 0.
 			time+=Time.deltaTime;
-			Vector3 r3 = new Vector3 (4.5f, 2.5f, -1);
 			camera [1].transform.rotation = Quaternion.Lerp (camera [1].transform.rotation, Quaternion.Euler (0, -90, 0),0.2f);
 			camera[1].transform.LookAt(robot.transform);
 			if(time>5){
