@@ -212,8 +212,7 @@ public class BtTrans : MonoBehaviour
         // The first payload byte selects the command. Unlisted commands only update the label.
         byte byProtocol = dataStream.readUint8();
 
-        string str = byProtocol.ToString();
-        GameObject.Find("TestLabel").GetComponent<UILabel>().text = "byProtocol="+str;
+        GameObject.Find("TestLabel").GetComponent<UILabel>().text = "byProtocol="+byProtocol;
         switch ((COMMAND_NOTICE_TYPE)byProtocol)
         {
             case COMMAND_NOTICE_TYPE.CM_ROBOT_POSITON_NOTICE:
@@ -260,9 +259,7 @@ public class BtTrans : MonoBehaviour
         }
         for (int i = 0; i < src.Length; i++)
         {
-            int v = src[i] & 0xFF;
-            string hv = v.ToString("X2");
-            stringBuilder.Append(hv);
+            stringBuilder.Append(src[i].ToString("X2"));
         }
         return stringBuilder.ToString();
     }

@@ -813,8 +813,7 @@ public class MainButtonScript : MonoBehaviour
 		Quaternion RobotRota = m_objRobot.transform.rotation;
 		if(!c_Shijiaoqiehuan)																	//第一视角不可变换时的状态
 		{
-			Vector3 temp = new Vector3(0, 4f, -6f);
-			MainCamera.transform.localPosition = temp;
+			MainCamera.transform.localPosition = new Vector3(0, 4f, -6f);
 		}
 		// Eases 20% toward the robot's heading per call, not a snap; repeated calls converge.
 		MainCamera.transform.rotation=Quaternion.Lerp(MainCamera.transform.rotation, RobotRota, 0.2f);
@@ -841,8 +840,7 @@ public class MainButtonScript : MonoBehaviour
 			Quaternion RobotRota = m_objRobot.transform.rotation;
 			if(!c_Shijiaoqiehuan)
 			{
-				Vector3 Mcamera = new Vector3 (0, 4f, -6f);
-				MainCamera.transform.localPosition=Mcamera;
+				MainCamera.transform.localPosition=new Vector3 (0, 4f, -6f);
 			}
 			
 			MainCamera.transform.rotation=Quaternion.Lerp(MainCamera.transform.rotation, RobotRota, 0.2f);
@@ -938,19 +936,19 @@ public class MainButtonScript : MonoBehaviour
 						case (byte)SPOT_TYPE.SPOT_TYPE_MAP_FUNCTION:			//地图定位点
 						// The world position passed here is replaced at once by the zero local
 						// position under the cell.
-						spotObj=(GameObject)Instantiate(c_MapSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
+						spotObj=(GameObject)Instantiate(c_MapSpot,go.transform.localPosition,Quaternion.identity);
 						spotObj.transform.parent=go.transform;				//预设list.transform.parent=go.transform
 						spotObj.transform.localPosition=Vector3.zero; 		//预设list.transform.localPosition-----控制方向
 						spotObj.transform.localScale = Vector3.one;
 						break;
 						case (byte)SPOT_TYPE.SPOT_TYPE_MEMBER:				//成员点						
-						spotObj=(GameObject)Instantiate(c_MemberSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
+						spotObj=(GameObject)Instantiate(c_MemberSpot,go.transform.localPosition,Quaternion.identity);
 						spotObj.transform.parent=go.transform;
 						spotObj.transform.localPosition=Vector3.zero;
 						spotObj.transform.localScale = Vector3.one;
 						break;
 						case (byte)SPOT_TYPE.SPOT_TYPE_SPECIAL_FUNCTION:	//特殊点
-						spotObj=(GameObject)Instantiate(c_SpecailSpot,new Vector3(go.transform.localPosition.x,go.transform.localPosition.y,go.transform.localPosition.z),Quaternion.identity);
+						spotObj=(GameObject)Instantiate(c_SpecailSpot,go.transform.localPosition,Quaternion.identity);
 						spotObj.transform.parent=go.transform;
 						spotObj.transform.localPosition=Vector3.zero;
 						spotObj.transform.localScale = Vector3.one;

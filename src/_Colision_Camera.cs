@@ -41,9 +41,8 @@ public class _Colision_Camera : MonoBehaviour {
 		// The !Pengzhuangqi check blocks a second push while a return is still pending.
 		if (other.collider.tag == "qiangbi" && !Pengzhuangqi)			//-----处于墙裙时----//
 		{
-			Vector3 vector3 = new Vector3(gameObject.transform.localPosition.x , gameObject.transform.localPosition.y ,
+			gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x , gameObject.transform.localPosition.y ,
 				gameObject.transform.localPosition.z + 3.5f);
-			gameObject.transform.localPosition = vector3;
 		}
 		
 	}	
