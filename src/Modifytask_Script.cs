@@ -9,48 +9,41 @@ public class Modifytask_Script : MonoBehaviour
     public GameObject[] Close_Object;
     public void Return_shuzi_Object0()
     {
-        int i = 0;
-        Conditions_Open(i);
+        Conditions_Open(0);
         // Runs after Conditions_Open, so a panel listed in Close_Object is hidden even if it was
         // just opened.
         Object_Close();
     }
     public void Return_shuzi_Object1()
     {
-        int i = 1;
-        Conditions_Open(i);
+        Conditions_Open(1);
         Object_Close();
     }
     public void Return_shuzi_Object2()
     {
-        int i = 2;
-        Conditions_Open(i);
+        Conditions_Open(2);
         Object_Close();
     }
     public void Return_shuzi_Object3()
     {
-        int i = 3;
-        Conditions_Open(i);
+        Conditions_Open(3);
         Object_Close();
     }
     public void Return_shuzi_Object4()
     {
-        int i = 4;
-        Conditions_Open(i);
+        Conditions_Open(4);
         Object_Close();
     }
     public void Return_shuzi_Object5()
     {
 
-        int i = 5;
-        Conditions_Open(i);
+        Conditions_Open(5);
         Object_Close();
     }
     public void Return_shuzi_Object6()
     {
 
-        int i = 6;
-        Conditions_Open(i);
+        Conditions_Open(6);
         Object_Close();
     }
     private void Conditions_Open(int i)

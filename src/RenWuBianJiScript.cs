@@ -520,65 +520,54 @@ public class RenWuBianJiScript : MonoBehaviour {
 	#region 控制面板返回键
 	public  void Onclick_fanhuizhi0()
 	{
-		int i = 0;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(0);
 		
 	}
   	public  void Onclick_fanhuizhi1()
 	{
-		int i = 1;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(1);
 	}
 	public  void Onclick_fanhuizhi2()
 	 {
-		int i = 2;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(2);
 	}
 	public  void Onclick_fanhuizhi3()
 	 {
-		int i = 3;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(3);
 	}
 	 public  void Onclick_fanhuizhi4()
 	 {
-		int i = 4;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(4);
 	 }
 	
 	 public  void Onclick_fanhuizhi5()
 	 {
-		int i = 5;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(5);
 	 }
 	
 	public  void Onclick_fanhuizhi6()
 	 {
-		int i = 6;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(6);
 	 }
 	
 	public  void Onclick_fanhuizhi7()
 	 {
-		int i = 7;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(7);
 	 }
 	
 	public  void Onclick_fanhuizhi8()
 	 {
-		int i = 8;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(8);
 	 }
 	
 	public  void Onclick_fanhuizhi9()
 	 {
-		int i = 9;
-		Onclick_xingweiguanli(i);
+		Onclick_xingweiguanli(9);
 	 }
 	
 	public  void Onclick_fanhuizhi10()
 	 {
-		int i = 10;
-		Onclick_xingweiguanli(i);	
+		Onclick_xingweiguanli(10);	
 	 }
 	
 	 /// <summary>
