@@ -145,7 +145,7 @@ public class BtTrans : MonoBehaviour
 
         stream.writeUint8((byte)COMMAND_BASE_TYPE.CM_GET_ROBOT_BASE_DATA_REQUEST);
         // The payload is the command byte plus four zero bytes, so the length byte is 5.
-        stream.writeUint32((uint)0);
+        stream.writeUint32(0);
         //计算校验值， 校验值就是系统指令+系统参数中的所有byte相加后得到的和
         byte byteChk=1;
 
@@ -271,16 +271,16 @@ public class BtTrans : MonoBehaviour
         MemoryStream recvStream = new MemoryStream();
         recvStream.setData(data);
 
-        byte bh1 = (byte)recvStream.readUint8();
-        byte bh2 = (byte)recvStream.readUint8();
-        byte bh3 = (byte)recvStream.readUint8();
+        byte bh1 = recvStream.readUint8();
+        byte bh2 = recvStream.readUint8();
+        byte bh3 = recvStream.readUint8();
         //检查包头；
         if (bh1 != head1 || bh2 != head2 || bh3 != head3)
         {
             GameObject.Find("TestLabel").GetComponent<UILabel>().text ="bh1="+bh1+"head1="+head1+"bh2="+bh2+"head2="+head2+"bh3="+bh3+"head3="+head3;
             return;
         }
-        byte byLen = (byte)recvStream.readUint8();
+        byte byLen = recvStream.readUint8();
         //包头 =  1byte （包长度）   校验值 不包含包头和结尾
         byte[] chkCode = new byte[byLen];
         // The payload starts at offset 4, after the three header bytes and the length byte.
@@ -288,7 +288,7 @@ public class BtTrans : MonoBehaviour
         // Skipping keeps the read position in step, so the next read is the tail byte.
         recvStream.readSkip(byLen);
         //包尾 1 byte
-        byte byTail = (byte)recvStream.readUint8();
+        byte byTail = recvStream.readUint8();
 
         if (byTail != tail)
         {
