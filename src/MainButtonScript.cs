@@ -614,13 +614,13 @@ public class MainButtonScript : MonoBehaviour
 	/// </summary>
 	public void OnClickKuoDaMapButton()                                   //查看地图时放大xx倍（par：mapFov;）测试用
 	{
-		float farClipPlane=MapCamera.GetComponent<Camera>().farClipPlane;
-		float fieldOfView=MapCamera.GetComponent<Camera>().fieldOfView;
+		float farClipPlane=MapCamera.farClipPlane;
+		float fieldOfView=MapCamera.fieldOfView;
 		// This checks farClipPlane against mapmin, not the FOV, so the 3..6 range applies to the
 		// clip plane only.
 		if(farClipPlane>=mapmin && fieldOfView>FiledofviewMin)
 		{
-			MapCamera.GetComponent<Camera>().fieldOfView -= Filedofview;
+			MapCamera.fieldOfView -= Filedofview;
 			float w = Mathf.Tan(MapCamera.fieldOfView * 0.5f * Mathf.Deg2Rad);
 			c_Quad.transform.localScale=new Vector3(w * 3 , w * 3 , w * 3);
 		}
@@ -635,11 +635,11 @@ public class MainButtonScript : MonoBehaviour
 	/// </summary>
 	public void OnClickJianXiaoMapButton()											//查看地图时缩放xx倍（par：mapFov;）测试用
     {
-		float farClipPlane=MapCamera.GetComponent<Camera>().farClipPlane;
-		float fieldOfView=MapCamera.GetComponent<Camera>().fieldOfView;
+		float farClipPlane=MapCamera.farClipPlane;
+		float fieldOfView=MapCamera.fieldOfView;
 		if(farClipPlane<=mapmax && fieldOfView<FiledofviewMax)
 		{
-			MapCamera.GetComponent<Camera>().fieldOfView += Filedofview;
+			MapCamera.fieldOfView += Filedofview;
 			float w = Mathf.Tan(MapCamera.fieldOfView * 0.5f * Mathf.Deg2Rad);
 			c_Quad.transform.localScale=new Vector3(w * 3 , w * 3 , w * 3);
 		}
