@@ -1012,38 +1012,39 @@ public class MainButtonScript : MonoBehaviour
 		
 
 		// Each 20-unit cell is 0.6 world units, measured from cell (1,1) at (-80,-40). For
-		// example, a cell at (0,-80) gives sjz = 80/20·0.6 = 2.4 and sjx = -40/20·0.6 = -1.2.
-		float mapFov=0.6f;												//真实世界比例关系为1：0.6
-		float mapxzuoxbiao=-80f;										//碰撞器中心点的相对坐标-x
-		float mapzuozuoxbiao=-40f;										//碰撞器中心点的相对坐标-y
-		float vehiclexzuoxbiao=-5f;										//机器人的x-Vector3	
-		float vehiclezzuoxbiao=2f;										//机器人的z-Vector3
+		// example, a cell at (0,-80) gives offsetZ = 80/20·0.6 = 2.4 and offsetX = -40/20·0.6
+		// = -1.2.
+		float mapScale=0.6f;											//真实世界比例关系为1：0.6
+		float mapOriginX=-80f;										//碰撞器中心点的相对坐标-x
+		float mapOriginY=-40f;										//碰撞器中心点的相对坐标-y
+		float robotOriginX=-5f;										//机器人的x-Vector3	
+		float robotOriginZ=2f;										//机器人的z-Vector3
 		//真实世界比例
-		float sjz=(objSpot.transform.localPosition.x-mapxzuoxbiao)/20f*mapFov;
-		float sjx=(objSpot.transform.localPosition.y-mapzuozuoxbiao)/20f*mapFov;
+		float offsetZ=(objSpot.transform.localPosition.x-mapOriginX)/20f*mapScale;
+		float offsetX=(objSpot.transform.localPosition.y-mapOriginY)/20f*mapScale;
 		
 
 		if(!m_bConnectRobot)											//机器人是否可以进行运动
 		{
 			// 真实世界的坐标
-			float  sjzx= vehiclexzuoxbiao-sjx;						
-			float  sjxz= vehiclezzuoxbiao+sjz;
-			Debug.Log("x3d"+sjzx);
-			Debug.Log("y3d"+sjxz);
-			RaycastHit hitlw;	
-			GameObject game_object = GameObject.Find ("tancedian");   	//射线
-			GameObject game_object2=GameObject.Find("xingdongdian");		
+			float  targetX= robotOriginX-offsetX;						
+			float  targetZ= robotOriginZ+offsetZ;
+			Debug.Log("x3d"+targetX);
+			Debug.Log("y3d"+targetZ);
+			RaycastHit hit;	
+			GameObject probe = GameObject.Find ("tancedian");   	//射线
+			GameObject pathTarget=GameObject.Find("xingdongdian");		
 			// The probe starts 10 above the robot's height and casts 100 straight down. A hit
 			// tagged zhuozi shows the prompt panel instead of starting the path.
-			game_object.transform.localPosition = new Vector3(sjzx, m_objRobot.transform.localPosition.y+10f,sjxz);//将射线高度随机器人的属性改变
-			Debug.Log("game_object "+game_object.transform.localPosition);
+			probe.transform.localPosition = new Vector3(targetX, m_objRobot.transform.localPosition.y+10f,targetZ);//将射线高度随机器人的属性改变
+			Debug.Log("game_object "+probe.transform.localPosition);
 			// When nothing is hit, no path is started and no panel is shown.
-			if (Physics.Raycast(game_object.transform.position,Vector3.up *(-1), out hitlw, 100))// (点，射线方向，碰撞的物体，射线长度 )
+			if (Physics.Raycast(probe.transform.position,Vector3.up *(-1), out hit, 100))// (点，射线方向，碰撞的物体，射线长度 )
 			{			
-				print("hit "+hitlw.collider.name);
-				Debug.Log("positionRobot    "+new Vector3(sjzx, m_objRobot.transform.localPosition.y, sjxz));
-				if(hitlw.transform.tag!="zhuozi"){										// 碰撞器的tag为zhuozi测视电话操作
-					game_object2.transform.localPosition=new Vector3(sjzx, m_objRobot.transform.localPosition.y, sjxz);//确定路线
+				print("hit "+hit.collider.name);
+				Debug.Log("positionRobot    "+new Vector3(targetX, m_objRobot.transform.localPosition.y, targetZ));
+				if(hit.transform.tag!="zhuozi"){										// 碰撞器的tag为zhuozi测视电话操作
+					pathTarget.transform.localPosition=new Vector3(targetX, m_objRobot.transform.localPosition.y, targetZ);//确定路线
 					AIpath=true;
 					m_objRobot.GetComponent<AIPath>().enabled=true;
 					Debug.Log("robot.position"+m_objRobot.transform.localPosition);
@@ -1057,10 +1058,10 @@ public class MainButtonScript : MonoBehaviour
 		objSpot.transform.parent = parent;								// 点击完之后，界面上的点恢复原始父类上
 		
 		// Bluetooth gets the same offsets in thousandths, truncated to int. In the example above,
-		// -sjx = 1.2 gives 1200 and sjz = 2.4 gives 2400. This is sent even in local mode and even
-		// when the ray found nothing.
-		int RobotX=(int)(-sjx*1000);
-		int RobotZ=(int)(sjz*1000);
+		// -offsetX = 1.2 gives 1200 and offsetZ = 2.4 gives 2400. This is sent even in local mode
+		// and even when the ray found nothing.
+		int RobotX=(int)(-offsetX*1000);
+		int RobotZ=(int)(offsetZ*1000);
 		m_btTrans.SEND_BT_CM_SET_ROBOT_POSITON_REQUEST(RobotX, RobotZ, 20);	//移动机器人
 
 	}
