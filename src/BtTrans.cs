@@ -282,9 +282,9 @@ public class BtTrans : MonoBehaviour
         }
         byte byLen = recvStream.readUint8();
         //包头 =  1byte （包长度）   校验值 不包含包头和结尾
-        byte[] chkCode = new byte[byLen];
+        byte[] payload = new byte[byLen];
         // The payload starts at offset 4, after the three header bytes and the length byte.
-        Array.Copy(recvStream.data(), 4, chkCode, 0, byLen);
+        Array.Copy(recvStream.data(), 4, payload, 0, byLen);
         // Skipping keeps the read position in step, so the next read is the tail byte.
         recvStream.readSkip(byLen);
         //包尾 1 byte
@@ -295,7 +295,7 @@ public class BtTrans : MonoBehaviour
             GameObject.Find("TestLabel").GetComponent<UILabel>().text ="byTail="+byTail+"tail="+tail;
             return;
         }
-        HandleBtData(chkCode);
+        HandleBtData(payload);
     }
 
     //计算校验码
