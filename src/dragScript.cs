@@ -58,12 +58,12 @@ public class dragScript : UIDragDropItem {
 			
 			// The old spot has to be looked up by the current parent's position before
 			// reparenting, because after that the parent is the drop surface.
-			FunctionSpot tempObj = SpotsManager.Find(this.transform.parent.localPosition);
+			FunctionSpot oldSpot = SpotsManager.Find(this.transform.parent.localPosition);
 			print(this.transform.name);
 			//----指针赋空操作------//
-			if(tempObj != null)
+			if(oldSpot != null)
 			{
-				SpotsManager.RemoveSpot(tempObj);
+				SpotsManager.RemoveSpot(oldSpot);
 			}
 			
 			this.transform.parent = surface.transform;
@@ -72,17 +72,17 @@ public class dragScript : UIDragDropItem {
 			
 			// The new spot stores the surface's local position, which is the same position a later
 			// Find call will use for the next move.
-			FunctionSpot tempObj2 = new FunctionSpot();
-			tempObj2.fx = surface.transform.localPosition.x;
-			tempObj2.fy = surface.transform.localPosition.y;
-			tempObj2.fz = surface.transform.localPosition.z;
-			tempObj2.spotName = "新建点";
-			tempObj2.spotType = m_spotType;
+			FunctionSpot newSpot = new FunctionSpot();
+			newSpot.fx = surface.transform.localPosition.x;
+			newSpot.fy = surface.transform.localPosition.y;
+			newSpot.fz = surface.transform.localPosition.z;
+			newSpot.spotName = "新建点";
+			newSpot.spotType = m_spotType;
 			
 			// When MainButtonScript.addspot is set, the old spot is still removed but no new one
 			// is recorded.
 			if(!MainButtonScript.addspot)
-			SpotsManager.AddSpot( tempObj2);	
+			SpotsManager.AddSpot( newSpot);	
 		}
 		else
 		{
