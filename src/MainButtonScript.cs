@@ -45,9 +45,9 @@ public class MainButtonScript : MonoBehaviour
     private float time;
     private float time2;
 
-    private float FiledofviewMax = 115f;					//地图FielaOfview最大值
-	private float FiledofviewMin = 85f;						//地图FielaOfview最小值
-	private float Filedofview = 10f;						//每次放大多少
+    private float FieldOfViewMax = 115f;					//地图FielaOfview最大值
+	private float FieldOfViewMin = 85f;						//地图FielaOfview最小值
+	private float FieldOfViewStep = 10f;					//每次放大多少
 	private float fAngel = 0;								// 机器人的旋转速度
 	private UISprite CDsprite1 = null;						//CD【cha 抛掷】图
 	private UISprite CDsprite2 = null;						//CD【发送、】图
@@ -618,9 +618,9 @@ public class MainButtonScript : MonoBehaviour
 		float fieldOfView=MapCamera.fieldOfView;
 		// This checks farClipPlane against mapmin, not the FOV, so the 3..6 range applies to the
 		// clip plane only.
-		if(farClipPlane>=mapmin && fieldOfView>FiledofviewMin)
+		if(farClipPlane>=mapmin && fieldOfView>FieldOfViewMin)
 		{
-			MapCamera.fieldOfView -= Filedofview;
+			MapCamera.fieldOfView -= FieldOfViewStep;
 			float w = Mathf.Tan(MapCamera.fieldOfView * 0.5f * Mathf.Deg2Rad);
 			c_Quad.transform.localScale=new Vector3(w * 3 , w * 3 , w * 3);
 		}
@@ -637,9 +637,9 @@ public class MainButtonScript : MonoBehaviour
     {
 		float farClipPlane=MapCamera.farClipPlane;
 		float fieldOfView=MapCamera.fieldOfView;
-		if(farClipPlane<=mapmax && fieldOfView<FiledofviewMax)
+		if(farClipPlane<=mapmax && fieldOfView<FieldOfViewMax)
 		{
-			MapCamera.fieldOfView += Filedofview;
+			MapCamera.fieldOfView += FieldOfViewStep;
 			float w = Mathf.Tan(MapCamera.fieldOfView * 0.5f * Mathf.Deg2Rad);
 			c_Quad.transform.localScale=new Vector3(w * 3 , w * 3 , w * 3);
 		}
@@ -725,12 +725,12 @@ public class MainButtonScript : MonoBehaviour
 						Debug.Log("原命名   "+m.spotName);
 						// The match comes from a lookup by position, so it may be the same object
 						// as m; it is removed before m is re-added.
-						FunctionSpot newspot=SpotsManager.Find(new Vector3(m.fx,m.fy,m.fz));      //制作一个对象(天气对象)
+						FunctionSpot storedSpot=SpotsManager.Find(new Vector3(m.fx,m.fy,m.fz));      //制作一个对象(天气对象)
 						if(m.spotName!=c_RenameLabel.text)
 						{
-							if(newspot!=null)
+							if(storedSpot!=null)
 							{
-								SpotsManager.RemoveSpot(newspot);					// 删除list是显示的点
+								SpotsManager.RemoveSpot(storedSpot);					// 删除list是显示的点
 							}
 							m.spotName = c_RenameLabel.text;							// 保存  
 							SpotsManager.AddSpot(m);
