@@ -54,9 +54,9 @@ public class Modifytask_Script : MonoBehaviour
     private void Object_Close()
     {
 
-        foreach (GameObject Object in Close_Object)
+        foreach (GameObject closeObject in Close_Object)
         {
-            NGUITools.SetActive(Object, false);
+            NGUITools.SetActive(closeObject, false);
         }
     }
 
