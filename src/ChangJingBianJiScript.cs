@@ -119,7 +119,7 @@ public class ChangJingBianJiScript : MonoBehaviour {
 		//刚体空气阻力增大
 		c_robot.GetComponent<Rigidbody> ().drag = 1e+27f;
 	}
-	//UL final、*-在布局更新上点击时*-
+	//*-在布局更新上点击时*-
 	public void OnclickBrowseScenebutton()
 	{
 		//隐藏布局页面
@@ -134,14 +134,14 @@ public class ChangJingBianJiScript : MonoBehaviour {
 			NGUITools.SetActive(c_Yulantu[i],false);
 		}
 	}
-	//UL final、*-在布局删除上点击时*-
+	//*-在布局删除上点击时*-
 	public void OnclickDeleteScenebutton()
 	{
 		//显示删除场景界面
 		NGUITools.SetActive(c_DeleteScene,true);
 		NGUITools.SetActive(c_MaskBackground,true);
 	}
-	//UL final、*-在布局更新点击时*-
+	//*-在布局更新点击时*-
 	public void OnclickSceneUpdateButton()
 	{
 		//隐藏布局按钮父物体
@@ -156,7 +156,7 @@ public class ChangJingBianJiScript : MonoBehaviour {
 			Jihuo_Object[i].GetComponent<UIButton>().isEnabled=false;
 		}
 	}
-	//UL final、*-在更新场景界面的左下角取消按钮上点击*-
+	//*-在更新场景界面的左下角取消按钮上点击*-
 	public void OnclickUpdateScenceCancelButton()
 	{
 		//关闭场景更新界面
@@ -168,20 +168,20 @@ public class ChangJingBianJiScript : MonoBehaviour {
 			Jihuo_Object[i].GetComponent<UIButton>().isEnabled=true;
 		}
 	}
-	//UL final、*-在布局界面背景上点击时关闭布局界面*-
+	//*-在布局界面背景上点击时关闭布局界面*-
 	public void OnclickButtonObjectCancelButton()
 	{
 		NGUITools.SetActive(c_SceneUpdateButtonObjet,false);
 		NGUITools.SetActive(c_MaskBackground,false);
 	}
-	//UL final、*-点击删除场景页面右下角的取消按钮*-
+	//*-点击删除场景页面右下角的取消按钮*-
 	public void OnclickDeleteCancelButton()
 	{
 		NGUITools.SetActive(c_DeleteScene,false);
 		NGUITools.SetActive(c_MaskBackground,false);
 		NGUITools.SetActive (c_BorwerObjet, false);
 	}
-	//UL final、*-点击删除场景页面右下角的确定按钮*-
+	//*-点击删除场景页面右下角的确定按钮*-
 	public void OnclickQueDingButton()
 	{
 		NGUITools.SetActive(c_DeleteScene,false);
@@ -189,7 +189,7 @@ public class ChangJingBianJiScript : MonoBehaviour {
 		NGUITools.SetActive (c_BorwerObjet, false);
 
 	}
-	//UL final、*-点击机器人的减按钮*-
+	//*-点击机器人的减按钮*-
 	public void Onclick_ZreduceButton()
 	{
 		// Each click widens the view by 10 degrees; the check runs before adding, so from 110 it
@@ -199,7 +199,7 @@ public class ChangJingBianJiScript : MonoBehaviour {
 			c_mainCamera.fieldOfView+=10;
 		}
 	}
-	//UL final、*-点击机器人的加按钮*-
+	//*-点击机器人的加按钮*-
 	public void Onclick_ZincreaseButton()
 	{
 		// Narrows by 10 degrees down to a floor of 10; from 60 this takes five clicks.

@@ -7,10 +7,10 @@ using System.Collections.Generic;
 /// </summary>
 public class FunctionSpot
 {
-	public float fx { get; set; }											//场景位置设定6-30
+	public float fx { get; set; }											//场景位置设定
 	public float fy { get; set; }
 	public float fz { get; set; }
-	public byte spotType { get; set; }//从0开始6-30
+	public byte spotType { get; set; }//从0开始
 	public string spotName { get; set; }
 }
 public static class SpotsManager

@@ -1081,7 +1081,7 @@ public class MainButtonScript : MonoBehaviour
 	/// Saves the world position before jumping the robot to the scene start. The static flag makes
 	/// Start restore this position the next time the screen loads.
 	/// </summary>
-	public void OnclickChangjingbianji()							//机器人场景变换（已完成）
+	public void OnclickChangjingbianji()							//机器人场景变换
 	{
         PlayerPrefs.SetFloat("Robotx", m_objRobot.transform.position.x);        
         PlayerPrefs.SetFloat("Roboty", m_objRobot.transform.position.y);
@@ -1109,7 +1109,7 @@ public class MainButtonScript : MonoBehaviour
 	/// Saves the robot position and flags it so that Start restores it when this screen is loaded
 	/// again.
 	/// </summary>
-	public void OnclickShezhi()										//机器人界面设置（已完成）
+	public void OnclickShezhi()										//机器人界面设置
 	{
         PlayerPrefs.SetFloat("Robotx", m_objRobot.transform.position.x);        
         PlayerPrefs.SetFloat("Roboty", m_objRobot.transform.position.y);
@@ -1118,7 +1118,7 @@ public class MainButtonScript : MonoBehaviour
 		c_RobotBoolPosition = true;
 		Application.LoadLevel("SheZhi");
 	}
-	public void OnclickRenWuBianji()								//机器人任务编辑（已完成）
+	public void OnclickRenWuBianji()								//机器人任务编辑
 	{	
         PlayerPrefs.SetFloat("Robotx", m_objRobot.transform.position.x);        
         PlayerPrefs.SetFloat("Roboty", m_objRobot.transform.position.y);
