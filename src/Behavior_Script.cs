@@ -4,9 +4,6 @@ using UnityEngine;
 /// Button handlers that only log their own name to the console.
 /// </summary>
 public class Behavior_Script : MonoBehaviour {
-	public Behavior_Script () {
-	}
-
 	public void Behavior_daiji () {	
 		print ("Behavior_daiji");
 	}

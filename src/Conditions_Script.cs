@@ -4,9 +4,6 @@ using UnityEngine;
 /// </summary>
 public class Conditions_Script : MonoBehaviour {
 	
-	public Conditions_Script () {
-	}
-	
 	public void renlianshibie_Onclick () {
 		print ("renlianshibie");
 	}

@@ -5,9 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Xingweiguanli_Script : MonoBehaviour {
 	
-	public Xingweiguanli_Script () {
-	}
-	
 	public void left_Onclick () {
 		print ("left");
 	}
