@@ -6,9 +6,9 @@
 /// </summary>
 public class SheZhiScript : MonoBehaviour {
 	//-----控制上面三个按钮,左侧菜单栏----//
-	private GameObject RightBorder1;
-	private GameObject RightBorder2;
-	private GameObject RightBorder3;
+	private GameObject c_SerialObject;
+	private GameObject c_WifiObject;
+	private GameObject c_BluetoothObject;
 	
 	//-----右侧的部分---//
 	private GameObject c_StarButton;
@@ -22,9 +22,9 @@ public class SheZhiScript : MonoBehaviour {
 	/// </summary>
 	void Awake () 
 	{
-		RightBorder1 = GameObject.Find("Serial Object");
-		RightBorder2 = GameObject.Find("Wifi Object");
-		RightBorder3 = GameObject.Find("Bluetooth Object");
+		c_SerialObject = GameObject.Find("Serial Object");
+		c_WifiObject = GameObject.Find("Wifi Object");
+		c_BluetoothObject = GameObject.Find("Bluetooth Object");
 		
 		//-----右侧按钮-----//
 		c_StarButton = GameObject.Find("Star Button");
@@ -32,8 +32,8 @@ public class SheZhiScript : MonoBehaviour {
 		c_ChildBackBackGround = GameObject.Find("child BackGround");
 		c_childBackbutton = GameObject.Find("childBackButton");
 
-		NGUITools.SetActive(RightBorder2,false);
-		NGUITools.SetActive(RightBorder3,false);
+		NGUITools.SetActive(c_WifiObject,false);
+		NGUITools.SetActive(c_BluetoothObject,false);
 		
 		NGUITools.SetActive(c_StarButton, false);
 		NGUITools.SetActive(c_ChildBackBackGround,false);
@@ -42,23 +42,23 @@ public class SheZhiScript : MonoBehaviour {
 	//-----控制菜单左上角的三个按钮索引到不同的面板----//
 	public void OnclickChuanKouButton()
 	{
-		NGUITools.SetActive(RightBorder1,true);
-		NGUITools.SetActive(RightBorder2,false);
-		NGUITools.SetActive(RightBorder3,false);
+		NGUITools.SetActive(c_SerialObject,true);
+		NGUITools.SetActive(c_WifiObject,false);
+		NGUITools.SetActive(c_BluetoothObject,false);
 	}
 	
 	public void OnclickWifiButton2()
 	{
-		NGUITools.SetActive(RightBorder1,false);
-		NGUITools.SetActive(RightBorder2,true);
-		NGUITools.SetActive(RightBorder3,false);
+		NGUITools.SetActive(c_SerialObject,false);
+		NGUITools.SetActive(c_WifiObject,true);
+		NGUITools.SetActive(c_BluetoothObject,false);
 	}
 	
 	public void OnclickLanYaButton3()
 	{
-		NGUITools.SetActive(RightBorder1,false);
-		NGUITools.SetActive(RightBorder2,false);
-		NGUITools.SetActive(RightBorder3,true);
+		NGUITools.SetActive(c_SerialObject,false);
+		NGUITools.SetActive(c_WifiObject,false);
+		NGUITools.SetActive(c_BluetoothObject,true);
 	}
 	
 	public void OnclickBackButton()
